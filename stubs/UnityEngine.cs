@@ -11,10 +11,9 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name { get; set; }
+        public string name;
 
         public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
-
         public static T FindObjectOfType<T>() where T : Object => Engine.Components().OfType<T>().FirstOrDefault();
     }
 
@@ -41,9 +40,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
-
         public void SetActive(bool value) => activeSelf = value;
-
         public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.activeSelf && o.name == name);
 
         public void SendMessage(string methodName, object value = null)
@@ -78,13 +75,8 @@ namespace UnityEngine
     public class Transform : Component
     {
         readonly List<Transform> children = new();
-        public Transform parent { get; private set; }
 
-        public void SetParent(Transform p)
-        {
-            parent = p;
-            p.children.Add(this);
-        }
+        public void SetParent(Transform parent) => parent.children.Add(this);
 
         public T GetComponentInChildren<T>() where T : Component =>
             GetComponent<T>() ?? children.Select(c => c.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
@@ -113,24 +105,20 @@ namespace UnityEngine
         public float x;
         public float y;
 
-        public Vector2(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-        }
+        public Vector2(float x, float y) => (this.x, this.y) = (x, y);
 
-        public static Vector2 right => new Vector2(1, 0);
+        public static Vector2 right => new(1, 0);
 
         public Vector2 normalized
         {
             get
             {
                 float length = MathF.Sqrt(x * x + y * y);
-                return length > 1e-5f ? this * (1 / length) : new Vector2(0, 0);
+                return length > 1e-5f ? this * (1 / length) : new(0, 0);
             }
         }
 
-        public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
+        public static Vector2 operator *(Vector2 a, float d) => new(a.x * d, a.y * d);
     }
 
     public enum ForceMode2D
@@ -145,7 +133,7 @@ namespace UnityEngine
 
         public void AddForce(Vector2 force, ForceMode2D mode)
         {
-            velocity = new Vector2(velocity.x + force.x / mass, velocity.y + force.y / mass);
+            velocity = new(velocity.x + force.x / mass, velocity.y + force.y / mass);
         }
     }
 
@@ -164,44 +152,28 @@ namespace UnityEngine
 
     public static class Input
     {
-        // The virtual axes of ProjectSettings/InputManager.asset: name, then negative and positive button.
-        static readonly Dictionary<string, (string negative, string positive)> axes = ReadAxes();
+        // The virtual axes of ProjectSettings/InputManager.asset, each with its negative and positive button.
+        static readonly Dictionary<string, string[]> axes = ReadAxes();
 
         public static bool GetKey(string name) => Engine.held.Contains(name);
         public static bool GetKeyDown(string name) => GetKey(name) && !Engine.previous.Contains(name);
+        public static float GetAxisRaw(string axisName) => (GetKey(axes[axisName][1]) ? 1 : 0) - (GetKey(axes[axisName][0]) ? 1 : 0);
+        public static bool GetButtonUp(string buttonName) => axes[buttonName].Any(b => Engine.previous.Contains(b) && !GetKey(b));
 
-        public static float GetAxisRaw(string axisName)
+        static Dictionary<string, string[]> ReadAxes()
         {
-            var (negative, positive) = axes[axisName];
-            return (GetKey(positive) ? 1 : 0) - (GetKey(negative) ? 1 : 0);
-        }
-
-        public static bool GetButtonUp(string buttonName)
-        {
-            var (negative, positive) = axes[buttonName];
-            return Released(negative) || Released(positive);
-        }
-
-        static bool Released(string name) => Engine.previous.Contains(name) && !GetKey(name);
-
-        static Dictionary<string, (string, string)> ReadAxes()
-        {
-            var read = new Dictionary<string, (string, string)>();
-            string name = null, negative = null;
-            foreach (var line in File.ReadLines(Path.Combine(AppContext.BaseDirectory, "ProjectSettings", "InputManager.asset")))
+            var read = new Dictionary<string, string[]>();
+            string[] axis = null;
+            foreach (var pair in File.ReadLines(AppContext.BaseDirectory + "ProjectSettings/InputManager.asset").Select(l => l.Trim().Split(": ")))
             {
-                var pair = line.Trim().Split(": ", 2);
+                int button = Array.IndexOf(new[] { "negativeButton", "positiveButton" }, pair[0]);
                 if (pair[0] == "m_Name")
                 {
-                    name = pair[1];
+                    read[pair[1]] = axis = new string[2];
                 }
-                else if (pair[0] == "negativeButton")
+                else if (button >= 0)
                 {
-                    negative = pair[1];
-                }
-                else if (pair[0] == "positiveButton")
-                {
-                    read[name] = (negative, pair[1]);
+                    axis[button] = pair[1];
                 }
             }
             return read;
@@ -211,7 +183,6 @@ namespace UnityEngine
     public static class Application
     {
         public static event Action quitting;
-
         public static void Quit() => quitting?.Invoke();
     }
 
@@ -227,8 +198,7 @@ namespace UnityEngine
         internal const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         internal static readonly List<GameObject> objects = new();
         internal static readonly List<(MonoBehaviour owner, IEnumerator routine, int due)> coroutines = new();
-        internal static HashSet<string> held = new();
-        internal static HashSet<string> previous = new();
+        internal static HashSet<string> held = new(), previous = new();
         static int frame;
 
         // Builds the scene of the build's list that SceneManager.LoadScene asks for.
@@ -268,7 +238,6 @@ namespace UnityEngine
                 coroutines.Add((owner, routine, frame + frames));
             }
         }
-
     }
 }
 

@@ -1,0 +1,121 @@
+// Tests: each plays one job of the game through the scenes that example/'s Program builds, with the
+// stand-in's frame step and messages; one class, so that they take the static engine in turn.
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class GameTests
+{
+    static void Send(string target, string method, object value = null)
+    {
+        GameObject.Find(target).SendMessage(method, value);
+        Engine.Step();
+    }
+
+    static void Hold(int frames, params string[] keys)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            Engine.Step(keys);
+        }
+    }
+
+    static void Open(string button)
+    {
+        Program.Open();
+        Send("Menu", button);
+    }
+
+    static int Scene => SceneManager.GetActiveScene().buildIndex;
+    static battleUI UI => Object.FindObjectOfType<battleUI>();
+    static Animator Body => Object.FindObjectOfType<Animator>();
+    static string Portrait => Object.FindObjectOfType<Image>().sprite.name;
+    static float Speed => Object.FindObjectOfType<Rigidbody2D>().velocity.x;
+
+    [Fact]
+    public void MenuLoadsEachSceneReplaysTheBattleAndQuits()
+    {
+        Open("GoSelect1");
+        Assert.Equal(1, Scene);
+        Send("Menu", "GoSelect2");
+        Assert.Equal(2, Scene);
+        Send("Menu", "GoBattle");
+        Hold(100);
+        Assert.Equal((3, "58"), (Scene, UI.countdowndisplay.text));
+        Send("Menu", "Replay");
+        Assert.Equal((3, "60"), (Scene, UI.countdowndisplay.text));
+        Send("Menu", "GoIntro");
+        Assert.Equal(0, Scene);
+        bool quit = false;
+        Application.quitting += () => quit = true;
+        Send("Menu", "ESC");
+        Assert.True(quit);
+    }
+
+    [Fact]
+    public void PlayerOnePicksAFighterAndItsPortrait()
+    {
+        Open("GoSelect1");
+        Send("Sonya", "Char1Selected");
+        Send("P1Portrait", "pick3");
+        Assert.Equal((Character.Sonya, "Sonya"), (DataManager.instance.currentCharacter1, Portrait));
+    }
+
+    [Fact]
+    public void PlayerTwosKeysOneToFourShowTheirPortraitAndFiveNone()
+    {
+        Open("GoSelect2");
+        foreach (var (key, fighter) in new[] { ("1", "Scorpion"), ("2", "SubZero"), ("3", "Sonya"), ("4", "Kano"), ("5", "Kano") })
+        {
+            Hold(1, key);
+            Assert.Equal(fighter, Portrait);
+        }
+    }
+
+    [Fact]
+    public void AStageButtonPicksItsMap()
+    {
+        Open("GoSelect2");
+        Send("Map3", "MapSelected");
+        Assert.Equal(Map.Map3, DataManager.instance.currentMap);
+    }
+
+    [Fact]
+    public void TheFighterWalksAtMostMaxSpeedAndSlowsOnRelease()
+    {
+        Open("GoBattle");
+        Hold(50, "d");
+        Assert.Equal(5, Speed);
+        Hold(1);
+        Assert.Equal(0.5f, Speed);
+        Hold(50, "a");
+        Assert.Equal(-5, Speed);
+    }
+
+    [Fact]
+    public void KeysDriveScorpionsAnimator()
+    {
+        Open("GoBattle");
+        Hold(1, "d");
+        Assert.Equal((true, 1f), (Body.GetBool("isWalking"), Body.GetFloat("Reverse")));
+        Hold(1, "a");
+        Assert.Equal(-1, Body.GetFloat("Reverse"));
+        Hold(1, "s");
+        Assert.True(Body.GetBool("isDuck"));
+        Hold(1, "j", "k", "l");
+        Assert.True(Body.GetBool("Punch") && Body.GetBool("Kick") && Body.GetBool("Special"));
+        Hold(1, "s", "j", "k", "l");
+        Assert.True(Body.GetBool("DuckPunch") && Body.GetBool("DuckKick") && Body.GetBool("DuckSpecial"));
+    }
+
+    [Fact]
+    public void TheTimerCountsDownThenShowsTheReplayScreen()
+    {
+        Open("GoBattle");
+        Hold(50);
+        Assert.Equal(("59", false), (UI.countdowndisplay.text, UI.replaySet.activeSelf));
+        Hold(59 * 50);
+        Assert.True(UI.replaySet.activeSelf);
+    }
+}
