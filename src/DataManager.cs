@@ -12,6 +12,7 @@ public class DataManager : MonoBehaviour
     void Awake() 
     {
         if(instance == null) instance = this;
+        if(instance == this) DontDestroyOnLoad(gameObject);
     }
 
     /// <summary>

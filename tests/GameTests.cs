@@ -74,11 +74,16 @@ public class GameTests
     }
 
     [Fact]
-    public void AStageButtonPicksItsMap()
+    public void BothFightersAndTheStagePickedReachTheBattle()
     {
-        Open("GoSelect2");
+        Open("GoSelect1");
+        Send("Kano", "Char1Selected");
+        Send("Menu", "GoSelect2");
+        Hold(1, "2");
         Send("Map3", "MapSelected");
-        Assert.Equal(Map.Map3, DataManager.instance.currentMap);
+        Send("Menu", "GoBattle");
+        var data = DataManager.instance;
+        Assert.Equal((Character.Kano, Character.SubZero, Map.Map3), (data.currentCharacter1, data.currentCharacter2, data.currentMap));
     }
 
     [Fact]
