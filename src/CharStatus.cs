@@ -24,7 +24,7 @@ public class CharStatus : MonoBehaviour
     }
     void Lose()
     {
-
+        FindObjectOfType<battleUI>().replaySet.SetActive(true);
     }
     void Update()
     {

@@ -123,4 +123,14 @@ public class GameTests
         Hold(59 * 50);
         Assert.True(UI.replaySet.activeSelf);
     }
+
+    [Fact]
+    public void AFighterWhoseHitPointsRunOutEndsTheBattle()
+    {
+        Open("GoBattle");
+        Send("Fighter", "TakeDamage", 4);
+        Assert.False(UI.replaySet.activeSelf);
+        Send("Fighter", "TakeDamage", 6);
+        Assert.True(UI.replaySet.activeSelf);
+    }
 }
