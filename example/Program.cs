@@ -32,14 +32,18 @@ public static class Program
         SceneManager.LoadScene(0);
     }
 
-    // "Object Method [number]" sends a message, then runs a frame; other lines hold keys for 50 frames.
+    // "Object Method [number]" clicks a button, then runs a frame; other lines hold keys for 50 frames.
     public static void Play(string line)
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         var target = words.Length > 1 ? GameObject.Find(words[0]) : null;
         if (target != null)
         {
-            target.SendMessage(words[1], words.Length > 2 ? int.Parse(words[2]) : null);
+            // A button's click, as Unity's UI events, reaches public methods alone.
+            foreach (var behaviour in target.GetComponents<MonoBehaviour>())
+            {
+                behaviour.GetType().GetMethod(words[1])?.Invoke(behaviour, words.Length > 2 ? [int.Parse(words[2])] : null);
+            }
             words = [];
         }
         for (int i = 0; i < (target != null ? 1 : 50); i++)

@@ -21,22 +21,22 @@ public class SelP1 : MonoBehaviour
     /// <summary>
     /// Each pick method swaps the preview to the matching sprite.
     /// </summary>
-    void pick1()
+    public void pick1()
     {
         thisimg1.sprite = change_img1;
     }
 
-    void pick2()
+    public void pick2()
     {
         thisimg1.sprite = change_img2;
     }
 
-    void pick3()
+    public void pick3()
     {
         thisimg1.sprite = change_img3;
     }
 
-    void pick4()
+    public void pick4()
     {
         thisimg1.sprite = change_img4;
     }

@@ -61,6 +61,7 @@ public class battleUI : MonoBehaviour
             // never shows the replay screen.
             if (countdowntimer == 0)  //배틀 시간초가 0이 되면 종료
             {
+                countdowndisplay.text = countdowntimer.ToString();
                 replaySet.SetActive(true);
             }       
         }

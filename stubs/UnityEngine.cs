@@ -40,28 +40,9 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
         public void SetActive(bool value) => activeSelf = value;
         public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.activeSelf && o.name == name);
-
-        public void SendMessage(string methodName, object value = null)
-        {
-            bool received = false;
-            foreach (var component in components.ToArray())
-            {
-                var method = component.GetType().GetMethod(methodName, Engine.Flags);
-                if (method == null)
-                {
-                    continue;
-                }
-                var parameters = method.GetParameters();
-                method.Invoke(component, parameters.Length == 0 ? null : new[] { Convert.ChangeType(value, parameters[0].ParameterType) });
-                received = true;
-            }
-            if (!received)
-            {
-                Console.Error.WriteLine($"SendMessage {methodName} has no receiver!");
-            }
-        }
     }
 
     public class Component : Object

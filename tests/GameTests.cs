@@ -1,5 +1,5 @@
 // Tests: each plays one job of the game through the scenes that example/'s Program builds, with the
-// stand-in's frame step and messages; one class, so that they take the static engine in turn.
+// stand-in's frame step and Program's clicks; one class, so that they take the static engine in turn.
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -7,11 +7,7 @@ using Xunit;
 
 public class GameTests
 {
-    static void Send(string target, string method, object value = null)
-    {
-        GameObject.Find(target).SendMessage(method, value);
-        Engine.Step();
-    }
+    static void Send(string target, string method, object value = null) => Program.Play($"{target} {method} {value}");
 
     static void Hold(int frames, params string[] keys)
     {
