@@ -110,11 +110,10 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float mass = 1;
 
         public void AddForce(Vector2 force, ForceMode2D mode)
         {
-            velocity = new(velocity.x + force.x / mass, velocity.y + force.y / mass);
+            velocity = new(velocity.x + force.x, velocity.y + force.y);
         }
     }
 
@@ -169,7 +168,6 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time { get; internal set; }
         public static float fixedDeltaTime => 0.02f;
     }
 
@@ -191,7 +189,7 @@ namespace UnityEngine
         {
             previous = held;
             held = new(keys);
-            Time.time = ++frame * Time.fixedDeltaTime;
+            frame++;
             var behaviours = Components().OfType<MonoBehaviour>().ToArray();
             foreach (var behaviour in behaviours.Where(b => !b.started))
             {
