@@ -129,7 +129,7 @@ public static class Program
         portrait.AddComponent<Image>();
         var pick = portrait.AddComponent<T>();
         string[] fighters = { "Scorpion", "SubZero", "Sonya", "Kano" };
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < fighters.Length; i++)
         {
             typeof(T).GetField("change_img" + (i + 1)).SetValue(pick, new Sprite { name = fighters[i] });
         }
