@@ -59,7 +59,7 @@ public class GameTests
     }
 
     [Fact]
-    public void PlayerTwosKeysOneToFourShowTheirPortraitAndFiveNone()
+    public void PlayerTwosKeysOneToFourShowTheirPortraitAndFiveKeepsIt()
     {
         Open("GoSelect2");
         foreach (var (key, fighter) in new[] { ("1", "Scorpion"), ("2", "SubZero"), ("3", "Sonya"), ("4", "Kano"), ("5", "Kano") })
